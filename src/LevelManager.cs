@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LevelManager : MonoBehaviour
+{
+    public GameObject levelFailedPanel;
+
+    public void LevelFailed()
+    {
+        levelFailedPanel.SetActive(true);
+    }
+}
