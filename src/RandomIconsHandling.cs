@@ -53,8 +53,6 @@ public class RandomIconsHandling : MonoBehaviour
 
     public void UpdateIcons()
     {
-        int temp;
-
         for (int i = 0; i < icon_positions.Length; i++)
         {
             link_index[i] = -1;
@@ -68,9 +66,8 @@ public class RandomIconsHandling : MonoBehaviour
         for (int i = 0; i < icon_positions.Length; i++)
         {
             link_index[i] = DuplicationCheck(i);
-            temp = link_index[i];
 
-            icon_positions[i].sprite = icon_info[temp].icon;
+            icon_positions[i].sprite = icon_info[link_index[i]].icon;
             anim[i].Play();
         }
 
@@ -117,7 +114,6 @@ public class RandomIconsHandling : MonoBehaviour
 
     public void GameLinks(int index)
     {
-        int rand = link_index[index];
-        Application.OpenURL(icon_info[rand].link);
+        Application.OpenURL(icon_info[link_index[index]].link);
     }
 }
